@@ -41,10 +41,9 @@ namespace com.dalvanix.Example
                     switch (command[0])
                     {
                         case "back":
-                            Console.WriteLine("key handled: " + activity.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back)));
-                            break;
                         case "menu":
-                            Console.WriteLine("key handled: " + activity.OnKeyDown(Keycode.Menu, new KeyEvent(KeyEventActions.Down, Keycode.Menu)));
+                            Keycode key = command[0] == "back" ? Keycode.Back : Keycode.Menu;
+                            Console.WriteLine("key handled: " + activity.OnKeyDown(key, new KeyEvent(KeyEventActions.Down, key)));
                             break;
                         case "load":
                             webView.LoadUrl(argument);

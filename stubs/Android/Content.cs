@@ -10,6 +10,8 @@ namespace Android.Content
 {
     public class Context
     {
+        static string packageName;
+
         // The stand-in device's data folder: ANDROID_DATA, else a folder in the temp dir.
         static string DataFolder
         {
@@ -22,9 +24,10 @@ namespace Android.Content
             get { return Path.GetDirectoryName(GetType().Assembly.Location); }
         }
 
+        // The package of the manifest, read once.
         public string PackageName
         {
-            get { return (string)XDocument.Load(Path.Combine(AppFolder, "Properties", "AndroidManifest.xml")).Root.Attribute("package"); }
+            get { return packageName ??= (string)XDocument.Load(Path.Combine(AppFolder, "Properties", "AndroidManifest.xml")).Root.Attribute("package"); }
         }
 
         public Context ApplicationContext

@@ -188,8 +188,9 @@ namespace Android.Webkit
             }
             catch (Exception e)
             {
-                Log.Info("WebView", "can't load " + url + ": " + e.GetBaseException().Message);
-                WebViewClient.OnReceivedError(this, ClientError.Connect, e.GetBaseException().Message, url);
+                string description = e.GetBaseException().Message;
+                Log.Info("WebView", "can't load " + url + ": " + description);
+                WebViewClient.OnReceivedError(this, ClientError.Connect, description, url);
                 return;
             }
             Show(url, page);
