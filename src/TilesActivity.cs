@@ -122,8 +122,8 @@ namespace com.dalvanix
                                     }
                                 }
                                 catch { }
-                                var oldConfig = Directory.EnumerateFiles(CacheDir.AbsolutePath).Where(f => UrlStrings.Count(f.Contains) == 0).ToArray();
-                                foreach (var c in oldConfig)
+                                var oldCacheFiles = Directory.EnumerateFiles(CacheDir.AbsolutePath).Where(f => KeptCacheFiles.Count(f.Contains) == 0).ToArray();
+                                foreach (var c in oldCacheFiles)
                                 {
                                     File.Delete(c);
                                 }
@@ -154,7 +154,7 @@ namespace com.dalvanix
             })).Start();
         }
 
-        private static readonly string[] UrlStrings = 
+        private static readonly string[] KeptCacheFiles = 
         {
             "PermanentContent",
             "favicon",
@@ -176,8 +176,8 @@ namespace com.dalvanix
         protected override void OnNewIntent(Intent intent)
         {
             string url = string.IsNullOrWhiteSpace(MainApp.AppUrl) ? "http://" + MainApp.AppHost + "/?appname=" + MainApp.AppName + "&" + GetInfoUrlParams() : MainApp.AppUrl;
-            var agg = LoadHtml.Replace("{0}", url);
-            webView.LoadDataWithBaseURL("file:///android_asset/", agg, "text/html", "UTF-8", null);
+            var html = LoadHtml.Replace("{0}", url);
+            webView.LoadDataWithBaseURL("file:///android_asset/", html, "text/html", "UTF-8", null);
         }
 
         public override bool OnKeyDown(Keycode keyCode, KeyEvent e)
