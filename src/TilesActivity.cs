@@ -184,7 +184,7 @@ namespace com.dalvanix
         {
             if (keyCode == Keycode.Back)
             {
-                if (((webView.Url.ToLower()).Contains(MainApp.AppHost) || webView.Url == "about:blank"))
+                if (webView.Url.ToLower().Contains(MainApp.AppHost) || webView.Url == "about:blank")
                 {
                     webView.LoadUrl("javascript:back()");
                 }
@@ -205,23 +205,19 @@ namespace com.dalvanix
 
         public void TurnAdsOn(string pub, bool bottom = false)
         {
-            var context = this;
             if (adView == null)
             {
                 RunOnUiThread(() =>
                 {
                     try
                     {
-                        var newAdView = new AdView(context);
+                        var newAdView = new AdView(this);
                         newAdView.AdUnitId = pub;
                         newAdView.AdSize = AdSize.Banner;
                         adView = newAdView;
-                        context.FindViewById<RelativeLayout>(bottom ? Resource.Id.adContainer : Resource.Id.adContainerTop).AddView(adView, new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.WrapContent, RelativeLayout.LayoutParams.WrapContent));
+                        FindViewById<RelativeLayout>(bottom ? Resource.Id.adContainer : Resource.Id.adContainerTop).AddView(adView, new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.WrapContent, RelativeLayout.LayoutParams.WrapContent));
 
-                        var adRequestBuilder = new AdRequest.Builder();
-
-                        AdRequest adRequest = adRequestBuilder.Build();
-                        adView.LoadAd(adRequest);
+                        adView.LoadAd(new AdRequest.Builder().Build());
                     }
                     catch (Exception e)
                     {
